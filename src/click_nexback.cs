@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Next and back toggle count between 0 and 1 with wraparound. Only the child named "icon"+count
+/// under icon_1 stays active.
+/// </summary>
+public class click_nexback : MonoBehaviour {
+	public int count ;
+	public GameObject binhxit;
+		void Start () {
+	}
+	void OnMouseDown(){
+
+		if (name == "next") {
+			count ++;
+			if(count>1){
+				count=0;
+			}
+		}
+		else {
+			count --;
+			if(count<0){
+				count=1;
+			}
+		}
+		Transform childrenscoace = GameObject.Find ("icon").transform.FindChild("icon_1").transform;
+		foreach(Transform children in childrenscoace) {
+			if(children.name =="icon"+count)
+			{
+				children.gameObject.SetActive(true);
+			}
+			else
+			{
+				children.gameObject.SetActive(false);
+			}
+		}
+	}
+
+
+
+
+
+}
