@@ -2,10 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// Next and back toggle count between 0 and 1 with wraparound. Only the child named "icon"+count
-/// under icon_1 stays active.
+/// under icon_1 stays active. count is static so next and back share it.
 /// </summary>
 public class click_nexback : MonoBehaviour {
-	public int count ;
+	public static int count ;
 	public GameObject binhxit;
 		void Start () {
 	}

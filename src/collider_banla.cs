@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Each hit from banla fades this piece one step. After countCollision hits it is destroyed, and
-/// the static dem counts finished pieces across all instances.
+/// the static dem counts finished pieces across all instances, back to 0 once the fourth moves on.
 /// </summary>
 public class collider_banla : MonoBehaviour {
 	public int countCollision;
@@ -43,6 +43,7 @@ public class collider_banla : MonoBehaviour {
 		// current style.
 		if (dem==4) {
 
+			dem = 0;
 			GameObject nhacnen = GameObject.Find ("nhacnen");
 			DontDestroyOnLoad (nhacnen);
 			Invoke ("chamche" ,1f);

@@ -8,6 +8,7 @@ public class Tests {
 		click_level.name_kieuvay = null;
 		cllick_chonkieuvay.count = 0;
 		collider_banla.dem = 0;
+		click_nexback.count = 0;
 		load_vai.Name_mau = null;
 	}
 
@@ -27,6 +28,18 @@ public class Tests {
 		Sprite anh = new Sprite();
 		anh.name = ten;
 		return anh;
+	}
+
+	static float Alpha(GameObject vat) {
+		return vat.GetComponent<SpriteRenderer>().color.a;
+	}
+
+	static GameObject ManhVai() {
+		GameObject manh = Tao("manh");
+		collider_banla ui = manh.AddComponent<collider_banla>();
+		ui.countCollision = 2;
+		ui.fromToFade = new Vector2(1f, 0.2f);
+		return manh;
 	}
 
 	static void Bam(string ten) {
@@ -105,5 +118,115 @@ public class Tests {
 		Engine.Step(0.2f);
 		Assert.Equal(1f, nut.transform.localScale.x);
 		Assert.Equal(1f, nut.transform.localScale.y);
+	}
+
+	[Fact]
+	public void IroningFadesAPieceStepByStepUntilItIsGone() {
+		GameObject banla = Tao("banla");
+		GameObject manh = ManhVai();
+		Engine.Step(0.02f);
+		Engine.Touch(manh, Tao("keo"));
+		Engine.Step(0.5f);
+		Assert.Equal(1f, Alpha(manh));
+		Assert.False(manh.GetComponent<AudioSource>().isPlaying);
+		Engine.Touch(manh, banla);
+		Engine.Step(0.5f);
+		Assert.Equal(0.6f, Alpha(manh), 3);
+		Assert.True(manh.GetComponent<AudioSource>().isPlaying);
+		Engine.Touch(manh, banla);
+		Engine.Step(0.02f);
+		Assert.Null(GameObject.Find("manh"));
+	}
+
+	[Fact]
+	public void TheFourthIronedPieceMovesTheStepOnInEveryRound() {
+		click_level.name_kieuvay = "2";
+		GameObject banla = Tao("banla");
+		GameObject icon = Tao("icon");
+		GameObject icon_1 = Tao("icon_1", icon), icon_2 = Tao("icon_2", icon);
+		GameObject vay = Tao("vay");
+		GameObject vay_2 = Tao("vay_2", vay), vay_3 = Tao("vay_3", vay);
+		for (int vong = 0; vong < 2; vong++) {
+			banla.SetActive(true);
+			icon_1.SetActive(true);
+			icon_2.SetActive(false);
+			vay_2.SetActive(false);
+			vay_3.SetActive(false);
+			for (int i = 0; i < 4; i++) {
+				GameObject manh = ManhVai();
+				Engine.Step(0.02f);
+				Engine.Touch(manh, banla);
+				Engine.Touch(manh, banla);
+				Engine.Step(0.02f);
+				Assert.Equal(i < 3, banla.activeSelf);
+			}
+			Assert.False(icon_1.activeSelf);
+			Assert.True(icon_2.activeSelf);
+			Assert.True(vay_2.activeSelf);
+			Assert.False(vay_3.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void ChalkMarksThePiecesOfTheStyleThenHandsOnToTheScissors() {
+		click_level.name_kieuvay = "2";
+		GameObject muiten = Tao("muiten", Tao("vay_2", Tao("vay")));
+		GameObject icon_2 = Tao("icon_2", Tao("icon"));
+		GameObject keo = Tao("keo", icon_2), phanke = Tao("phanke", icon_2);
+		keo.GetComponent<Collider2D>().enabled = false;
+		keo.GetComponent<Animator>().enabled = false;
+		phanke.SetActive(false);
+		GameObject[] manh = { Tao("manh", null, "2"), Tao("manh", null, "2"), Tao("khac", null, "3") };
+		foreach (GameObject m in manh) m.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.3f);
+		GameObject mask = Tao("mask");
+		mask.AddComponent<collider_mask>();
+		Engine.Step(0.02f);
+		Engine.Touch(mask, manh[2]);
+		Engine.Touch(mask, manh[0]);
+		Engine.Step(0.1f);
+		Assert.Equal(1f, Alpha(manh[0]));
+		Assert.False(manh[0].GetComponent<Collider2D>().enabled);
+		Assert.False(muiten.activeSelf);
+		Assert.Equal(0.3f, Alpha(manh[2]));
+		Assert.True(manh[2].GetComponent<Collider2D>().enabled);
+		Assert.True(mask.activeSelf);
+		Engine.Touch(mask, manh[1]);
+		Engine.Step(0.02f);
+		Assert.False(mask.activeSelf);
+		Assert.True(keo.GetComponent<Collider2D>().enabled);
+		Assert.True(keo.GetComponent<Animator>().enabled);
+		Assert.True(phanke.activeSelf);
+		Assert.False(phanke.GetComponent<Collider2D>().enabled);
+	}
+
+	[Fact]
+	public void ScissorsCutOnlyThePiecesOfTheStyle() {
+		click_level.name_kieuvay = "2";
+		GameObject keo = Tao("keo");
+		keo.AddComponent<collider_keo>().chicatxong = Anh("catxong");
+		GameObject manh = Tao("manh", null, "2"), khac = Tao("khac", null, "3");
+		Engine.Step(0.02f);
+		Engine.Touch(keo, manh);
+		Engine.Touch(keo, khac);
+		Assert.Equal("catxong", manh.GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Null(khac.GetComponent<SpriteRenderer>().sprite);
+	}
+
+	[Fact]
+	public void ToolPagesShareOneCountBetweenNextAndBack() {
+		GameObject icon_1 = Tao("icon_1", Tao("icon"));
+		GameObject icon0 = Tao("icon0", icon_1), icon1 = Tao("icon1", icon_1);
+		icon1.SetActive(false);
+		Tao("next").AddComponent<click_nexback>();
+		Tao("back").AddComponent<click_nexback>();
+		Bam("next");
+		Assert.False(icon0.activeSelf);
+		Assert.True(icon1.activeSelf);
+		Bam("back");
+		Assert.True(icon0.activeSelf);
+		Assert.False(icon1.activeSelf);
+		Bam("back");
+		Assert.False(icon0.activeSelf);
+		Assert.True(icon1.activeSelf);
 	}
 }
