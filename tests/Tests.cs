@@ -229,4 +229,83 @@ public class Tests {
 		Assert.False(icon0.activeSelf);
 		Assert.True(icon1.activeSelf);
 	}
+
+	[Fact]
+	public void TheChosenFabricIsSewnInFourStitchesThenFinished() {
+		click_level.name_kieuvay = "2";
+		Tao("do").AddComponent<load_vai>();
+		Bam("do");
+		GameObject catxong = Tao("catxong");
+		GameObject vay = Tao("vay_mau_do", Tao("vay_2", catxong));
+		Tao("vay_mau_xanh", GameObject.Find("vay_2"));
+		GameObject hoanthanh = Tao("vay_mau_do", Tao("vay_2", Tao("vay_finish")));
+		hoanthanh.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
+		GameObject maymay = Tao("maymay"), muiten = Tao("muiten", Tao("bg_maymay"));
+		GameObject bg2 = Tao("bg2", Tao("bg")), nutnext = Tao("nut", Tao("next"));
+		bg2.SetActive(false);
+		nutnext.SetActive(false);
+		GameObject nv = Tao("nv"), nhacnen = Tao("nhacnen"), khung = Tao("khung");
+		nv.transform.localScale = new Vector3(0f, 0f, 0f);
+		nhacnen.GetComponent<AudioSource>().Play();
+		GameObject nut = Tao("nut_maymay", khung);
+		nut.AddComponent<click_maymay>().maymay = maymay;
+		Engine.Step(0.02f);
+		Engine.Click(nut);
+		Assert.Equal("2_1", vay.GetComponent<Animator>().state);
+		Assert.True(maymay.GetComponent<Animator>().enabled);
+		Assert.True(nut.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(1f, catxong.transform.localScale.x);
+		Assert.Equal(-3.47f, catxong.transform.localPosition.x);
+		Assert.False(muiten.activeSelf);
+		Engine.Click(nut);
+		Assert.Equal("2_1", vay.GetComponent<Animator>().state);
+		float[] doi = { 5f, 5f, 4.5f, 4.7f };
+		for (int lan = 2; lan <= 4; lan++) {
+			Engine.Step(doi[lan - 2] - 0.1f);
+			Assert.False(nut.GetComponent<Collider2D>().enabled);
+			Engine.Step(0.1f);
+			Assert.True(nut.GetComponent<Collider2D>().enabled);
+			Assert.False(nut.GetComponent<AudioSource>().isPlaying);
+			Assert.False(maymay.GetComponent<Animator>().enabled);
+			Engine.Click(nut);
+			Assert.Equal("2_" + lan, vay.GetComponent<Animator>().state);
+		}
+		Engine.Step(4.6f);
+		Assert.True(khung.activeSelf);
+		Engine.Step(0.1f);
+		Assert.False(nhacnen.GetComponent<AudioSource>().isPlaying);
+		Assert.True(bg2.activeSelf);
+		Assert.False(khung.activeSelf);
+		Assert.Equal("dungyen", vay.GetComponent<Animator>().state);
+		Assert.True(nutnext.activeSelf);
+		Assert.Equal(-0.52f, catxong.transform.localPosition.x);
+		Assert.Equal(-0.52f, GameObject.Find("vay_finish").transform.localPosition.x);
+		Engine.Step(3f);
+		Assert.Equal(1f, Alpha(hoanthanh));
+		Assert.Equal(0f, Alpha(vay));
+		Assert.Equal(0f, nv.transform.localScale.x);
+		Engine.Step(1.1f);
+		Assert.Equal(1f, nv.transform.localScale.x);
+		Engine.Step(3.3f);
+		Assert.False(nhacnen.GetComponent<AudioSource>().isPlaying);
+		Engine.Step(0.1f);
+		Assert.True(nhacnen.GetComponent<AudioSource>().isPlaying);
+		Engine.Step(1.6f);
+		Assert.Equal(0f, nv.transform.localScale.x);
+	}
+
+	[Fact]
+	public void TheNeedleMakesOnlyThePiecesOfTheStyleOpaque() {
+		click_level.name_kieuvay = "2";
+		GameObject kim = Tao("kim");
+		kim.AddComponent<collider_maymay>();
+		GameObject manh = Tao("manh", null, "2"), khac = Tao("khac", null, "3");
+		foreach (GameObject m in new[] { manh, khac }) m.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0.3f);
+		Engine.Step(0.02f);
+		Engine.Touch(kim, manh);
+		Engine.Touch(kim, khac);
+		Engine.Step(0.02f);
+		Assert.Equal(1f, Alpha(manh));
+		Assert.Equal(0.3f, Alpha(khac));
+	}
 }
