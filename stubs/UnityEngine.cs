@@ -31,11 +31,12 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		internal List<Component> components = new List<Component>();
 		public string tag = "Untagged";
-		public bool activeSelf = true;
-		public Transform transform;
+		public bool activeSelf { get; private set; }
+		public Transform transform { get; private set; }
 
 		public GameObject(string name) {
 			this.name = name;
+			activeSelf = true;
 			transform = AddComponent<Transform>();
 			Engine.scene.Add(this);
 		}
