@@ -2,12 +2,14 @@ using UnityEngine;
 
 /// <summary>
 /// Next and back toggle count between 0 and 1 with wraparound. Only the child named "icon"+count
-/// under icon_1 stays active. count is static so next and back share it.
+/// under icon_1 stays active. count is static so next and back share it, and Start sets it back
+/// to 0 so each visit of the scene begins on icon0.
 /// </summary>
 public class click_nexback : MonoBehaviour {
 	public static int count ;
 	public GameObject binhxit;
 		void Start () {
+		count = 0;
 	}
 	void OnMouseDown(){
 

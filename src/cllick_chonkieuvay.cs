@@ -5,10 +5,11 @@ public class cllick_chonkieuvay : MonoBehaviour {
 	public Sprite[] kv;
 	/// <summary>
 	/// Static so the choice is shared by the next and back buttons. It wraps within 0 to 5, so kv
-	/// needs six sprites.
+	/// needs six sprites. Start sets it back to 0, the first style, for each visit of the scene.
 	/// </summary>
 	public static int count ;
 	void Start () {
+		count = 0;
 
 	}
 	void OnMouseDown(){

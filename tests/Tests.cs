@@ -94,18 +94,23 @@ public class Tests {
 	}
 
 	[Fact]
-	public void StyleChoiceWrapsBothWays() {
-		GameObject kieuvay = Tao("kieuvay");
+	public void StyleChoiceWrapsBothWaysInEveryVisit() {
 		Sprite[] kv = { Anh("1"), Anh("2"), Anh("3"), Anh("4"), Anh("5"), Anh("6") };
-		foreach (string ten in new[] { "next", "back" }) {
-			cllick_chonkieuvay nut = Tao(ten).AddComponent<cllick_chonkieuvay>();
-			nut.kieuvay = kieuvay;
-			nut.kv = kv;
+		for (int vong = 0; vong < 2; vong++) {
+			Application.LoadLevel("Scene2");
+			GameObject kieuvay = Tao("kieuvay");
+			kieuvay.GetComponent<SpriteRenderer>().sprite = kv[0];
+			foreach (string ten in new[] { "next", "back" }) {
+				cllick_chonkieuvay nut = Tao(ten).AddComponent<cllick_chonkieuvay>();
+				nut.kieuvay = kieuvay;
+				nut.kv = kv;
+			}
+			Bam("back");
+			Assert.Equal("6", kieuvay.GetComponent<SpriteRenderer>().sprite.name);
+			Bam("next");
+			Bam("next");
+			Assert.Equal("2", kieuvay.GetComponent<SpriteRenderer>().sprite.name);
 		}
-		Bam("back");
-		Assert.Equal("6", kieuvay.GetComponent<SpriteRenderer>().sprite.name);
-		Bam("next");
-		Assert.Equal("1", kieuvay.GetComponent<SpriteRenderer>().sprite.name);
 	}
 
 	[Fact]
@@ -213,21 +218,24 @@ public class Tests {
 	}
 
 	[Fact]
-	public void ToolPagesShareOneCountBetweenNextAndBack() {
-		GameObject icon_1 = Tao("icon_1", Tao("icon"));
-		GameObject icon0 = Tao("icon0", icon_1), icon1 = Tao("icon1", icon_1);
-		icon1.SetActive(false);
-		Tao("next").AddComponent<click_nexback>();
-		Tao("back").AddComponent<click_nexback>();
-		Bam("next");
-		Assert.False(icon0.activeSelf);
-		Assert.True(icon1.activeSelf);
-		Bam("back");
-		Assert.True(icon0.activeSelf);
-		Assert.False(icon1.activeSelf);
-		Bam("back");
-		Assert.False(icon0.activeSelf);
-		Assert.True(icon1.activeSelf);
+	public void ToolPagesShareOneCountBetweenNextAndBackInEveryVisit() {
+		for (int vong = 0; vong < 2; vong++) {
+			Application.LoadLevel("laquanao");
+			GameObject icon_1 = Tao("icon_1", Tao("icon"));
+			GameObject icon0 = Tao("icon0", icon_1), icon1 = Tao("icon1", icon_1);
+			icon1.SetActive(false);
+			Tao("next").AddComponent<click_nexback>();
+			Tao("back").AddComponent<click_nexback>();
+			Bam("next");
+			Assert.False(icon0.activeSelf);
+			Assert.True(icon1.activeSelf);
+			Bam("back");
+			Assert.True(icon0.activeSelf);
+			Assert.False(icon1.activeSelf);
+			Bam("back");
+			Assert.False(icon0.activeSelf);
+			Assert.True(icon1.activeSelf);
+		}
 	}
 
 	[Fact]
