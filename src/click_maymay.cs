@@ -52,10 +52,10 @@ public class click_maymay : MonoBehaviour {
 			foreach(Transform children in childrenscoace) {
 				children.gameObject.SetActive(true);
 			}
-			GameObject next = GameObject.Find ("catxong");
+			GameObject catxong = GameObject.Find ("catxong");
 			// catxong and vay_finish share one position so the 3s fades cross-dissolve one dress
 			// into the other.
-			next.transform.localPosition = new Vector3 (-0.52f, 1.02f, 0f);
+			catxong.transform.localPosition = new Vector3 (-0.52f, 1.02f, 0f);
 
 			
 			GameObject vay_finish = GameObject.Find ("vay_finish");
@@ -179,9 +179,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="1") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 4f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
@@ -190,9 +190,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="2") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 5f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
@@ -201,9 +201,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="3") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 5f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
@@ -212,9 +212,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="4") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 5f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
@@ -223,9 +223,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="5") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 5f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
@@ -234,9 +234,9 @@ public class click_maymay : MonoBehaviour {
 		if (click_level.name_kieuvay=="6") {
 			if(count==1)
 			{
-				GameObject a = GameObject.Find ("catxong");
-				a.transform.localScale = new Vector3 (1f, 1f, 1f);
-				a.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
+				GameObject catxong = GameObject.Find ("catxong");
+				catxong.transform.localScale = new Vector3 (1f, 1f, 1f);
+				catxong.transform.localPosition = new Vector3 (-3.47f, 1.02f, 0f);
 				Invoke ("chamche" , 5f);
 				Transform muiten = GameObject.Find ("bg_maymay").transform.FindChild ("muiten").transform;
 				muiten.gameObject.SetActive (false);
