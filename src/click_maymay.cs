@@ -48,8 +48,8 @@ public class click_maymay : MonoBehaviour {
 			bg2.gameObject.SetActive (true);
 			transform.parent.gameObject.SetActive (false);
 			vay.gameObject.GetComponent<Animator>().Play ("dungyen");
-			Transform childrenscoace = GameObject.Find ("next").transform;
-			foreach(Transform children in childrenscoace) {
+			Transform next = GameObject.Find ("next").transform;
+			foreach(Transform children in next) {
 				children.gameObject.SetActive(true);
 			}
 			GameObject catxong = GameObject.Find ("catxong");
@@ -60,15 +60,15 @@ public class click_maymay : MonoBehaviour {
 			
 			GameObject vay_finish = GameObject.Find ("vay_finish");
 			vay_finish.transform.localPosition = new Vector3 (-0.52f, 1.02f, 0f);
-			Transform childrenscoacea = GameObject.Find ("vay_finish").transform.FindChild("vay_"+click_level.name_kieuvay).transform;
-			foreach(Transform children in childrenscoacea) {
+			Transform vay_finish_kieuvay = GameObject.Find ("vay_finish").transform.FindChild("vay_"+click_level.name_kieuvay).transform;
+			foreach(Transform children in vay_finish_kieuvay) {
 				if(children.name=="vay_mau_"+load_vai.Name_mau)
 				{
 					iTween.FadeTo(children.gameObject,1f,3f);
 				}
 			}
-			Transform childrenscoaceb = GameObject.Find ("catxong").transform.FindChild("vay_"+click_level.name_kieuvay).transform;
-			foreach(Transform children in childrenscoaceb) {
+			Transform catxong_kieuvay = GameObject.Find ("catxong").transform.FindChild("vay_"+click_level.name_kieuvay).transform;
+			foreach(Transform children in catxong_kieuvay) {
 				if(children.name=="vay_mau_"+load_vai.Name_mau)
 				{
 					children.transform.localScale= new Vector3 (1f,1f,1f);

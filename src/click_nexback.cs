@@ -25,8 +25,8 @@ public class click_nexback : MonoBehaviour {
 				count=1;
 			}
 		}
-		Transform childrenscoace = GameObject.Find ("icon").transform.FindChild("icon_1").transform;
-		foreach(Transform children in childrenscoace) {
+		Transform icon_1 = GameObject.Find ("icon").transform.FindChild("icon_1").transform;
+		foreach(Transform children in icon_1) {
 			if(children.name =="icon"+count)
 			{
 				children.gameObject.SetActive(true);

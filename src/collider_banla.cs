@@ -53,8 +53,8 @@ public class collider_banla : MonoBehaviour {
 			icon_2.gameObject.SetActive (true);
 			Transform icon_1 = GameObject.Find ("icon").transform.FindChild ("icon_1").transform;
 			icon_1.gameObject.SetActive (false);
-			Transform childrenscoace = GameObject.Find("vay").transform;
-			foreach(Transform children in childrenscoace) {
+			Transform vay = GameObject.Find("vay").transform;
+			foreach(Transform children in vay) {
 				if (children.name=="vay_"+click_level.name_kieuvay){
 				
 				children.gameObject.SetActive(true);
